@@ -391,16 +391,12 @@ namespace Twitterer
             this.Close();
         }
 
-        /// <summary>
-        /// Unlike the constructor, this reads ReminderTime with the second argument true, so it may
-        /// not decode the plain value written by okButton_Click.
-        /// </summary>
         private void reminderCheckbox_CheckedChanged(object sender, EventArgs e)
         {
             if (reminderCheckbox.Checked)
             {
                 this.reminderListBox.Visible = true;
-                String reminderTime = RegistryFunctions.GetRegistryKey("ReminderTime", true);
+                String reminderTime = RegistryFunctions.GetRegistryKey("ReminderTime", false);
                 if (reminderTime != "9999")
                     this.reminderListBox.SelectedItem = reminderTime;
                 else
