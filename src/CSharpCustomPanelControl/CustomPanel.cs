@@ -37,7 +37,7 @@ namespace CSharpCustomPanelControl
       /// </summary>
       protected override void OnPaintBackground(PaintEventArgs e)
       {
-         if (this.gradientMode == LinearGradientMode.None || this.ClientRectangle.IsEmpty)
+         if (this.gradientMode == LinearGradientMode.None || this.ClientRectangle.Width == 0 || this.ClientRectangle.Height == 0)
          {
             base.OnPaintBackground(e);
             return;
