@@ -27,12 +27,11 @@ namespace Twitterer
                 logFileName = workDir + "\\" + logFileName;
 
                 // open the logfile to append
-                StreamWriter logFile = File.AppendText(logFileName);
-
-                logFile.WriteLine(DateTime.Now + " : " + message);
-
                 // The file is closed on each call, so every message is flushed before returning.
-                logFile.Close();
+                using (StreamWriter logFile = File.AppendText(logFileName))
+                {
+                    logFile.WriteLine(DateTime.Now + " : " + message);
+                }
 
                 Console.WriteLine(message);
             }
